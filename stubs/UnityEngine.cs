@@ -61,7 +61,6 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
 		public Animation animation { get { return gameObject.GetComponent<Animation>(); } }
-		public GUITexture guiTexture { get { return gameObject.guiTexture; } }
 	}
 
 	public class Behaviour : Component

@@ -74,6 +74,8 @@ public class LevelTests : SceneTest
 		}
 		Assert.True(backAtPos1);
 		Assert.True(Named("Patroller").transform.forward == new Vector3(-1f, 0f, 0f));
+		Run("wait 0.5");
+		Assert.True(Named("Patroller").transform.position != Named("Pos1").transform.position);
 	}
 
 	[Fact]
@@ -87,8 +89,9 @@ public class LevelTests : SceneTest
 		Assert.Equal(1, PrintedCount("CrossFade ScreamNew"));
 		Run("put Croc 0 0 0", "wait 0.5", "put Croc 25 0 0", "wait 0.5");
 		Assert.Equal(1, PrintedCount("CrossFade ScreamNew"));
+		Run("put Croc 0 0 0", "wait 0.5");
 		AutoCam.PlayerEnabled = false;
-		Run("put Croc 0 0 0", "wait 0.5", "put Croc 25 0 0", "wait 0.5");
+		Run("put Croc 25 0 0", "wait 0.5");
 		Assert.Equal(0, PrintedCount("CrossFade ScreamNew"));
 	}
 
