@@ -13,7 +13,6 @@ public static class Program
 	public static int Main(string[] args)
 	{
 		string scene = args.Length == 1 ? args[0] : string.Empty;
-		Engine.Clear();
 		if (scene == "Menu")
 			Menu();
 		else if (scene == "Store")
