@@ -54,7 +54,7 @@ public class PauseGame : MonoBehaviour {
 					{
 						ShowPauseScreen();
 						HideHUD();
-						Invoke("LevelComAd", 0.1f);
+						LevelComAd();
 						
 						
 						Time.timeScale = 0.0f;

@@ -16,7 +16,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void PauseFreezesTheLevelAndTheAdWaitsForPlay()
+	public void PauseFreezesTheLevelAndShowsTheAdWhilePaused()
 	{
 		Program.Level();
 		Run("wait 1", "tap PauseHUD");
@@ -24,10 +24,9 @@ public class LevelTests : SceneTest
 		Run("wait 2");
 		AssertPaused(true);
 		Assert.True(Named("Patroller").transform.position == stopped);
-		Run("tap Resume", "wait 0.05");
-		Assert.Equal(0, PrintedCount("ShowAd LEVEL_FAIL"));
-		Run("wait 0.1");
 		Assert.Equal(1, PrintedCount("ShowAd LEVEL_FAIL"));
+		Run("tap Resume", "wait 1");
+		Assert.Equal(0, PrintedCount("ShowAd LEVEL_FAIL"));
 	}
 
 	[Fact]
@@ -115,6 +114,7 @@ public class LevelTests : SceneTest
 		Run("tap Resume", "tap HomePause", "tap Restart");
 		Assert.Equal(string.Empty, Printed());
 		Run("tap PauseHUD");
+		Printed();
 		new GameObject("TaskClose");
 		Run("tap Resume", "tap HomePause", "tap Restart", "wait 1");
 		AssertPaused(true);
