@@ -71,6 +71,7 @@ public class MenuHandler : MonoBehaviour
 	Vector2 Buy3PrePos;
 	
 	Vector2 StoreTitlePos = new Vector2(0.36f, 0.8554f);
+	Vector2 StoreTitlePrePos;
 	
 
 	/// <summary>
@@ -126,6 +127,7 @@ public class MenuHandler : MonoBehaviour
 		Buy1PrePos = 		Buy1.transform.position;
 		Buy2PrePos = 		Buy2.transform.position;
 		Buy3PrePos = 		Buy3.transform.position;
+		StoreTitlePrePos = 	StoreTitle.transform.position;
 		
 		
 		// Sizes are given in pixels at 1280x800.
@@ -383,7 +385,7 @@ public class MenuHandler : MonoBehaviour
 		iTween.MoveTo(Buy2.gameObject, iTween.Hash("x", Buy2PrePos.x, "y", Buy2PrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
 		iTween.MoveTo(Buy3.gameObject, iTween.Hash("x", Buy3PrePos.x, "y", Buy3PrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
 		
-		iTween.MoveTo(StoreTitle.gameObject, iTween.Hash("x", SetTitlePrePos.x, "y", SetTitlePrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
+		iTween.MoveTo(StoreTitle.gameObject, iTween.Hash("x", StoreTitlePrePos.x, "y", StoreTitlePrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
 	}
 	
 	/// <summary>
