@@ -24,7 +24,7 @@ public class MenuHandler : MonoBehaviour
 	Vector2 MGamesMenuPrePos;
 	
 	Vector2 ShareMenuPos = new Vector2(0.55f, 0.07f);
-	Vector2 ShareMenuuPrePos;
+	Vector2 ShareMenuPrePos;
 	
 	Vector2 LBoardMenuPos = new Vector2(0.05f, 0.88f);
 	Vector2 LBoardMenuPrePos;
@@ -110,7 +110,7 @@ public class MenuHandler : MonoBehaviour
 		SettingsPrePos = 	Settings.transform.position;
 		StorePrePos = 		Store.transform.position;
 		MGamesMenuPrePos = 	MGamesMenu.transform.position;
-		ShareMenuuPrePos = 	ShareMenu.transform.position;
+		ShareMenuPrePos = 	ShareMenu.transform.position;
 		LBoardMenuPrePos = 	LBoardMenu.transform.position;
 		AchMenuPrePos = 	AchMenu.transform.position;
 		
@@ -336,7 +336,7 @@ public class MenuHandler : MonoBehaviour
 		iTween.MoveTo(Settings.gameObject, iTween.Hash("x", SettingsPrePos.x, "y", SettingsPrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
 		iTween.MoveTo(Store.gameObject, iTween.Hash("x", StorePrePos.x, "y", StorePrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
 		iTween.MoveTo(MGamesMenu.gameObject, iTween.Hash("x", MGamesMenuPrePos.x, "y", MGamesMenuPrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
-		iTween.MoveTo(ShareMenu.gameObject, iTween.Hash("x", ShareMenuuPrePos.x, "y", ShareMenuuPrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
+		iTween.MoveTo(ShareMenu.gameObject, iTween.Hash("x", ShareMenuPrePos.x, "y", ShareMenuPrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
 		iTween.MoveTo(LBoardMenu.gameObject, iTween.Hash("x", LBoardMenuPrePos.x, "y", LBoardMenuPrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
 		iTween.MoveTo(AchMenu.gameObject, iTween.Hash("x", AchMenuPrePos.x, "y", AchMenuPrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
 		iTween.MoveTo(Title.gameObject, iTween.Hash("x", TitlePrePos.x, "y", TitlePrePos.y, "time", 1.9, "delay", 0.1, "easetype", "spring"));
